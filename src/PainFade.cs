@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// FadeIn sets up painFadeObj, but DoFade animates the GUITexture on this component's own
-/// GameObject and destroys that object when done.
+/// FadeIn sets up painFadeObj, and DoFade animates its GUITexture and destroys it when done.
 /// </summary>
 public class PainFade : MonoBehaviour {
 
@@ -28,9 +27,9 @@ public class PainFade : MonoBehaviour {
 
     IEnumerator DoFade(float fadeLength, bool destroyTexture) {
 
-        Vector4 tempColorVec = guiTexture.color;
+        Vector4 tempColorVec = painFadeObj.guiTexture.color;
         tempColorVec.w = 0; //start transparent
-        guiTexture.color = tempColorVec; //apply alpha change
+        painFadeObj.guiTexture.color = tempColorVec; //apply alpha change
 
         float time = 0f;
 
@@ -45,12 +44,12 @@ public class PainFade : MonoBehaviour {
             tempColorVec.w = Mathf.InverseLerp(fadeLength, 0f, time);
 
             //'time' is the interpolation coefficient, which will continue rising over time
-            guiTexture.color = tempColorVec; //apply alpha change
+            painFadeObj.guiTexture.color = tempColorVec; //apply alpha change
 
             // Waits one frame between alpha steps.
             yield return 0;
         }
 
-        Destroy(gameObject);
+        Destroy(painFadeObj);
     }
 }

@@ -89,6 +89,12 @@ public class PlayTests : GameTest {
         Assert.Equal(0, Alpha(), 2);
         Host.Do("frames 2");
         Assert.Null(GameObject.Find("PainFade"));
+
+        Scenes.Make<PainFade>("PainFade", fade => fade.painFadeObj = new GameObject("Holder")).FadeIn(Color.red, 1);
+        Host.Do("frames 24");
+        Assert.Equal(0.5f, Alpha(), 2);
+        Host.Do("frames 27");
+        Assert.Null(GameObject.Find("Holder"));
     }
 
     static float Alpha() {
