@@ -64,7 +64,7 @@ public class PlayTests : GameTest {
                 float step = N.Vector3.Distance(before[i], now);
                 Assert.Equal(before[i].Y, now.Y);
                 Assert.InRange(step, 0, enemies[i].Speed * Time.deltaTime + 1e-4f);
-                Assert.Equal(N.Vector3.Distance(before[i], target) - step, N.Vector3.Distance(now, target), 3);
+                Assert.Equal(N.Vector3.Distance(before[i], target) - step, N.Vector3.Distance(now, target), 1e-3f);
             }
         }
         foreach (Enemy enemy in enemies) {
