@@ -41,17 +41,17 @@ public class MissionSelect3 : MonoBehaviour {
         levelSelect.fontSize = Screen.width / 24;
         levelSelectLocked.fontSize = Screen.width / 40;
 
-        Vector2 PunteggioDesertOffset = levelSelect.contentOffset;
-        PunteggioDesertOffset.y = (Screen.height / 38);
-        levelSelect.contentOffset = PunteggioDesertOffset;
+        Vector2 levelSelectOffset = levelSelect.contentOffset;
+        levelSelectOffset.y = (Screen.height / 38);
+        levelSelect.contentOffset = levelSelectOffset;
 
-        PunteggioDesertOffset = levelSelect.contentOffset;
-        PunteggioDesertOffset.x = (Screen.width / 40);
-        levelSelect.contentOffset = PunteggioDesertOffset;
+        levelSelectOffset = levelSelect.contentOffset;
+        levelSelectOffset.x = (Screen.width / 40);
+        levelSelect.contentOffset = levelSelectOffset;
 
-        Vector2 LockedPunteggioOffset = levelSelectLocked.contentOffset;
-        LockedPunteggioOffset.y = (Screen.height / 32);
-        levelSelectLocked.contentOffset = LockedPunteggioOffset;
+        Vector2 levelSelectLockedOffset = levelSelectLocked.contentOffset;
+        levelSelectLockedOffset.y = (Screen.height / 32);
+        levelSelectLocked.contentOffset = levelSelectLockedOffset;
 
         incX = Screen.width / 6.8f;
         incY = Screen.width / 10.5f;
